@@ -1,7 +1,6 @@
 using System.Configuration.Install;
 using System.ServiceModel;
 using System.ServiceProcess;
-using SystemHelper;
 using NBioServicex64;
 
 
