@@ -67,7 +67,7 @@ namespace NBiox64Host
             {
                 string mAppConfig = string.Format("{0}\\jalridor\\nbioservice", Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData));
                 DirectoryInfo mAppDir = new DirectoryInfo(mAppConfig);
-                XmlTextReader xml = new XmlTextReader(string.Format("{0}\\NBioServiceConfig.xml", ""));
+                XmlTextReader xml = new XmlTextReader(string.Format("{0}\\NBioServiceConfig.xml", mAppConfig));
                 xml.XmlResolver = null;
                 while (xml.Read())
                 {
