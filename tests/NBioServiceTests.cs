@@ -3,7 +3,6 @@ using System.IO;
 using System.Reflection;
 using System.ServiceModel;
 using NBioServicex64;
-using NBiox64Host;
 using Xunit;
 
 namespace NBiox64Host.Tests
