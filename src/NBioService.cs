@@ -53,6 +53,7 @@ namespace NBiox64Host
             catch (Exception ex)
             {
                 ev.WriteEntry(ex.Message, System.Diagnostics.EventLogEntryType.Error, 0);
+                throw;
             }
         }
 
@@ -63,11 +64,12 @@ namespace NBiox64Host
 
         private void ReadConfig()
         {
+            XmlTextReader xml = null;
             try
             {
                 string mAppConfig = string.Format("{0}\\jalridor\\nbioservice", Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData));
                 DirectoryInfo mAppDir = new DirectoryInfo(mAppConfig);
-                XmlTextReader xml = new XmlTextReader(string.Format("{0}\\NBioServiceConfig.xml", mAppConfig));
+                xml = new XmlTextReader(string.Format("{0}\\NBioServiceConfig.xml", mAppConfig));
                 xml.XmlResolver = null;
                 while (xml.Read())
                 {
@@ -77,9 +79,15 @@ namespace NBiox64Host
                         break;
                     }
                 }
-                xml.Close();
             }
             catch { }
+            finally
+            {
+                if (xml != null)
+                {
+                    xml.Close();
+                }
+            }
         }
     }
 }
