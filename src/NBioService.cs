@@ -26,7 +26,6 @@ namespace NBiox64Host
             ReadConfig();
 
             host = new ServiceHost(typeof(NBioSrvx64), new Uri(string.Format("net.tcp://{0}/NBioService", mvHostName)));
-            System.ServiceModel.Description.ContractDescription cd = new System.ServiceModel.Description.ContractDescription("NBioServicex64.NBioSrvx64");
             NetTcpBinding nb = new NetTcpBinding(SecurityMode.None, false);
             nb.ReceiveTimeout = new TimeSpan(23, 59, 59);
             host.AddServiceEndpoint(typeof(INBioSrvx64), nb, new Uri(string.Format("net.tcp://{0}/NBioService", mvHostName)),new Uri(string.Format("net.tcp://{0}/NBioService", mvHostName)));
