@@ -3,7 +3,6 @@ using System.ComponentModel;
 using System.ServiceProcess;
 using System.ServiceModel;
 using NBioServicex64;
-using System.IO;
 using System.Xml;
 
 namespace NBiox64Host
@@ -67,7 +66,6 @@ namespace NBiox64Host
             try
             {
                 string mAppConfig = string.Format("{0}\\jalridor\\nbioservice", Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData));
-                DirectoryInfo mAppDir = new DirectoryInfo(mAppConfig);
                 xml = new XmlTextReader(string.Format("{0}\\NBioServiceConfig.xml", mAppConfig));
                 xml.XmlResolver = null;
                 while (xml.Read())
